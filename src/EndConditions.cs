@@ -61,12 +61,11 @@ public class EndConditions : MonoBehaviour {
 		else {allLoosingConditions();} 
 	}				
 	public void winningAnything(int typeOfWin,int aNum, int bNum){
-		// Mode 5 wins on whichever goal is met first. Unlike the other modes, it does not call
-		// _saveDatas, so the level is not marked beaten.
-		if(typeOfWin == 5 && B.score >= aNum){Board.gameState = 8;} // if you win by score OR by lines OR by something else
-		else if(typeOfWin == 5 && B.totLinesCut >= bNum){Board.gameState = 8;}
-		else if(typeOfWin == 5 && B.numberOfJelly <= 0){Board.gameState = 8;}	
-		else if(typeOfWin == 5 && B.numberOfTiles <= 0){Board.gameState = 8;}
+		// Mode 5 wins on whichever goal is met first, and saves the level as beaten like the others.
+		if(typeOfWin == 5 && B.score >= aNum){_saveDatas();Board.gameState = 8;} // if you win by score OR by lines OR by something else
+		else if(typeOfWin == 5 && B.totLinesCut >= bNum){_saveDatas();Board.gameState = 8;}
+		else if(typeOfWin == 5 && B.numberOfJelly <= 0){_saveDatas();Board.gameState = 8;}	
+		else if(typeOfWin == 5 && B.numberOfTiles <= 0){_saveDatas();Board.gameState = 8;}
 		else {allLoosingConditions();} 
 	}
 

@@ -64,7 +64,7 @@ public class LevelButton : MonoBehaviour {
 		}
 
 		yield return new WaitForSeconds (.5f);
-		swipeMenu.menuSwipeResponsive=false;
+		swipeMenu.menuSwipeResponsive=true;
 	}
 
 
@@ -95,7 +95,7 @@ public class LevelButton : MonoBehaviour {
 
 	void Selected(){
 //		unselect all levels first
-		for(int i=0;i < MM.LevelButtons.Length-1;i++){
+		for(int i=0;i < MM.LevelButtons.Length;i++){
 			MM.LevelButtons[i].unSelected ();
 		}
 

@@ -13,7 +13,7 @@ public class bestScore : MonoBehaviour {
 		B=GameObject.Find("Board").GetComponent<Board>();
 		thisScoreText=GameObject.Find ("BestScore").GetComponent<TextMesh>();
 		// Returns 0 when nothing is saved yet, so the first score above 0 replaces it.
-		topScore=PlayerPrefs.GetInt ("topScoreSaved");
+		topScore=PlayerPrefs.GetInt (thisLevelDataSave);
 		print (topScore);
 		thisScoreText.text="RECORD "+topScore.ToString();
 	}
@@ -21,12 +21,12 @@ public class bestScore : MonoBehaviour {
 	void Update(){
 		// Runs every frame, but only writes while the board score beats the shown record.
 		if(B.score>topScore){
-		PlayerPrefs.DeleteKey("thisLevelDataSave");
+		PlayerPrefs.DeleteKey(thisLevelDataSave);
 
-		PlayerPrefs.SetInt ("thisLevelDataSave",B.score);
+		PlayerPrefs.SetInt (thisLevelDataSave,B.score);
 		PlayerPrefs.Save();
 
-		topScore=PlayerPrefs.GetInt ("thisLevelDataSave");
+		topScore=PlayerPrefs.GetInt (thisLevelDataSave);
 
 		thisScoreText.text="RECORD "+topScore.ToString();
 
