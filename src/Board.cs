@@ -147,9 +147,10 @@ public class Board : MonoBehaviour {
 		}
 		for(int x=0;x<boardX;x++){
 			for(int y=0;y<boardY;y++){
-				if(board[x,y]!=null){
-					board[x,y].GetComponent<Tile>().myPositionX=boardTransformX+x*deltaDistance;
-					board[x,y].GetComponent<Tile>().myPositionY=boardTransformY+y*deltaDistance;
+				Tile t=_tileAt(x,y);
+				if(t!=null){
+					t.myPositionX=boardTransformX+x*deltaDistance;
+					t.myPositionY=boardTransformY+y*deltaDistance;
 				}
 			}
 		}

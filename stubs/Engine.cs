@@ -60,8 +60,8 @@ namespace UnityEngine {
 		/// Main Camera's view; false when there is none.</summary>
 		public static bool Click(string name) {
 			GameObject cam = GameObject.Find("Main Camera");
-			clicked = objects.Find(o => o.name == name && !o.destroyed && o.GetComponent<BoxCollider>() != null
-				&& o.GetComponent<BoxCollider>().enabled && (cam == null || InView(cam.transform.position, o.transform.position)));
+			clicked = objects.Find(o => o.name == name && !o.destroyed && o.GetComponent<BoxCollider>()?.enabled == true
+				&& (cam == null || InView(cam.transform.position, o.transform.position)));
 			if (clicked == null) return false;
 			Frame();
 			return true;
@@ -94,7 +94,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in all) if (b.started && !b.gameObject.destroyed) Call(b, "Update", true);
 			foreach (Routine r in routines.ToArray())
 				if (routines.Contains(r) && r.frame < frameCount && Time.now >= r.until - 1e-6) Step(r);
-			foreach (MonoBehaviour b in Behaviours(null)) if (b.started) Call(b, "OnGUI", true);
+			foreach (MonoBehaviour b in all) if (b.started && !b.gameObject.destroyed) Call(b, "OnGUI", true);
 			foreach (GameObject o in destroyQueue.ToArray()) Remove(o);
 			destroyQueue.Clear();
 			if (pendingLoad != null) LoadNow();
