@@ -164,6 +164,21 @@ public class SceneTests {
 	}
 
 	[Fact]
+	public void TheFinalLevelLeftUnwonLeavesEveryUnlockedGroupReachable() {
+		Play.Start();
+		PlayerPrefs.SetInt("allLevelsBeaten", 4);
+		Menu();
+		Engine.Wait(1.5f);
+		Assert.True(Engine.Click("Final"));
+		After("Final", 3);
+		Engine.Key(KeyCode.Escape);
+		After("1stChapter", 2);
+		Engine.Key(KeyCode.RightArrow);
+		Engine.Key(KeyCode.LeftArrow);
+		Assert.Equal(4, swipeMenu.positionXWhereToHeadTo);
+	}
+
+	[Fact]
 	public void TheFinalLevelWonCannotGoBackAndTheMenuKeepsItsPlace() {
 		Play.Start();
 		swipeMenu.positionXWhereToHeadTo = 5;
