@@ -100,6 +100,11 @@ public class swipeMenu: MonoBehaviour {
 			maxPositionWhereToHeadTo=9;
 			ButtonsManagerTransform.position=new Vector3(-positionsArrayX[positionXWhereToHeadTo-1].transform.localPosition.x,0,0);
 			break;
+		case 31:
+			positionXWhereToHeadTo=9;
+			maxPositionWhereToHeadTo=9;
+			ButtonsManagerTransform.position=new Vector3(-positionsArrayX[positionXWhereToHeadTo].transform.localPosition.x,0,0);
+			break;
 		}else{}
 	}
 

@@ -43,6 +43,7 @@ public class SceneTests {
 	[InlineData(4, 4)]
 	[InlineData(13, 5)]
 	[InlineData(30, 9)]
+	[InlineData(31, 9)]
 	public void GroupsUnlockAtTheirProgressThresholds(int beaten, int lastGroup) {
 		Play.Start();
 		PlayerPrefs.SetInt("allLevelsBeaten", beaten);
