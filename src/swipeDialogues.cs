@@ -33,7 +33,7 @@ public class swipeDialogues: MonoBehaviour {
 	public void Swipe(){
 
 		if( Input.GetKeyDown(KeyCode.UpArrow)){
-			if(positionYWhereToHeadTo<positionsArrayY.Length-1)
+			if(positionYWhereToHeadTo<positionsArrayY.Length-1 && positionYWhereToHeadTo<maxDialogueToShow-1)
 				positionYWhereToHeadTo+=1;
 
 			
@@ -62,7 +62,7 @@ public class swipeDialogues: MonoBehaviour {
 				currentSwipe=new Vector3(secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
 				currentSwipe.Normalize();
 				//swipe upwards
-				if(positionYWhereToHeadTo<positionsArrayY.Length-1 &&positionYWhereToHeadTo <positionsArrayY.Length-1 && firstPressPos.y>300 && currentSwipe.y>0 && currentSwipe.x>-0.5f &&currentSwipe.x<0.5f ){
+				if(positionYWhereToHeadTo<positionsArrayY.Length-1 &&positionYWhereToHeadTo <maxDialogueToShow-1 && firstPressPos.y>300 && currentSwipe.y>0 && currentSwipe.x>-0.5f &&currentSwipe.x<0.5f ){
 					positionYWhereToHeadTo++;
 				
 				}

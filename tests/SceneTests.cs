@@ -59,6 +59,8 @@ public class SceneTests {
 		Assert.True(Engine.Click("Lines"));
 		After("IntroGeneral");
 		Engine.Key(KeyCode.UpArrow);
+		Engine.Swipe(new Vector2(500, 500), new Vector2(520, 1500));
+		Assert.Equal(0, swipeDialogues.positionYWhereToHeadTo);
 		Engine.Wait(1.5f);
 		Assert.True(Engine.Click("PlayOn"));
 		After("Lines");
@@ -69,6 +71,7 @@ public class SceneTests {
 	public void DialoguesStopAtTheirEndsAndSkipGoesToTheMenu() {
 		Play.Start();
 		LevelButton.dialogueToLoadStatic = 0;
+		MenuManager.allLevelsBeaten = 10;
 		Engine.Load("IntroGeneral");
 		for (int i = 0; i < 4; i++) Engine.Key(KeyCode.UpArrow);
 		Assert.Equal(2, swipeDialogues.positionYWhereToHeadTo);
