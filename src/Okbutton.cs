@@ -51,15 +51,13 @@ public class Okbutton : MonoBehaviour {
 
 	
 	 void _fadeOutAndGoToLevel(){
-		// The returned iterator is not given to StartCoroutine, so none of its body runs from this
-		// call.
-		_fadeIn();
+		StartCoroutine(_fadeIn());
 
 		if (GameObject.Find ("messageBox")!=null){
 			// State 0 moves on to the next message, state 7 reloads the current scene, and state 8
 			// returns to MenuManager.LevelWhereToReturn; any other state does nothing.
 			if (Board.gameState==0){
-				messagesBox._loadingToNextState();
+				messagesBox.StartCoroutine("_loadingToNextState");
 			}
 			if (Board.gameState==7){
 				StartCoroutine(GameObject.Find ("Main Camera").GetComponent<Fading>().OnLevelClosing(Application.loadedLevel));

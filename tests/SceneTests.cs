@@ -121,6 +121,18 @@ public class SceneTests {
 	}
 
 	[Fact]
+	public void TheOkButtonOnTheHeldMessageStartsTheLevel() {
+		Play.Start();
+		Engine.Load("Tutorial");
+		GameObject.Find("Replay").GetComponent<Okbutton>().StartCoroutine("_fadeIn");
+		Engine.Wait(1);
+		Assert.Equal(0, Board.gameState);
+		Assert.True(Engine.Click("Replay"));
+		Engine.Wait(1);
+		Assert.Equal(2, Board.gameState);
+	}
+
+	[Fact]
 	public void TheDesignMenuShowsPlayCountsSetsProgressAndResetsSaves() {
 		Play.Start();
 		Board.currentLevelPositionInArray = 1;
