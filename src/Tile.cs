@@ -220,7 +220,7 @@ public class Tile : MonoBehaviour{
 		GetComponent<SpriteRenderer>().color=currentColour;
 		
 		
-		for(float t=1;t<=0f;t-=.05f){
+		for(float t=0;t<=1f;t+=.05f){
 			GetComponent<SpriteRenderer>().color=Color.Lerp(currentColour,Color.clear,t);
 			yield return null;
 		}
