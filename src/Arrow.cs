@@ -15,13 +15,13 @@ public class Arrow : MonoBehaviour {
 
 	void OnMouseDown(){
 		// Each press changes a static, then reloads the scene. The static survives the reload and
-		// the editor rebuilds from it. No clamping is done, so counts can go to zero or negative.
+		// the editor rebuilds from it. X and Y stop at zero; the colour count is not clamped.
 		if(tag == "X_Up"){
 			BuildLevelsTool.setBoardEditorX ++;
 			Application.LoadLevel(Application.loadedLevel);
 			
 		}
-		if(tag == "X_Down"){
+		if(tag == "X_Down" && BuildLevelsTool.setBoardEditorX > 0){
 			BuildLevelsTool.setBoardEditorX --;
 			Application.LoadLevel(Application.loadedLevel);
 			
@@ -31,7 +31,7 @@ public class Arrow : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevel);
 			
 		}
-		if(tag == "Y_Down"){
+		if(tag == "Y_Down" && BuildLevelsTool.setBoardEditorY > 0){
 			BuildLevelsTool.setBoardEditorY --;
 			Application.LoadLevel(Application.loadedLevel);
 			
