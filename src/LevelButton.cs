@@ -72,6 +72,7 @@ public class LevelButton : MonoBehaviour {
 
 	public void checkLevelRequirement(){
 		EmilyLevelrequirement=positionInArray;
+		StopCoroutine("_shake");
 		// Any level whose saved state is below 2 keeps shaking; a missing key reads as 0.
 		if (PlayerPrefs.GetInt("Level_" + positionInArray.ToString() + "_wasBeated") < 2 ){
 			StartCoroutine("_shake");

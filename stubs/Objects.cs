@@ -115,6 +115,8 @@ namespace UnityEngine {
 			Engine.StartRoutine(this, (IEnumerator)Engine.Call(this, methodName), methodName);
 		}
 
+		public void StopCoroutine(string methodName) { Engine.routines.RemoveAll(r => r.owner == this && r.name == methodName); }
+
 		public void InvokeRepeating(string methodName, float time, float repeatRate) {
 			Engine.StartRoutine(this, Repeat(methodName, time, repeatRate), methodName);
 		}
