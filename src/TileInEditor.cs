@@ -11,7 +11,7 @@ public class TileInEditor : MonoBehaviour {
 	public Color white;
 	public Color black;
 	/// <summary>
-	/// Colour index 0..8 picks a colour in setRnadomColor. The order is red, green, blue, orange,
+	/// Colour index 0..8 picks a colour in setRandomColor. The order is red, green, blue, orange,
 	/// violet, yellow, black, white, clear, which differs from the field order.
 	/// </summary>
 	[HideInInspector]public int TileInEditorColor; // number given to the tile based on its colour
@@ -19,12 +19,12 @@ public class TileInEditor : MonoBehaviour {
 	void Awake(){
 		// The colour is applied only once, in Awake. Changing TileInEditorColor later does not
 		// recolour the tile.
-		setRnadomColor();
+		setRandomColor();
 	}
 	void OnMouseDown(){
 	}
 	//changing the colour of the tile
-	void setRnadomColor(){
+	void setRandomColor(){
 		switch(TileInEditorColor){
 		case 0: gameObject.GetComponent<Renderer>().material.color = red;break;
 		case 1: gameObject.GetComponent<Renderer>().material.color = green;break;
