@@ -3,14 +3,14 @@ using System.Collections;
 
 public class buttonNextMessage : MonoBehaviour {
 
-	IntroStory buttonNextText;
+	IntroStory introStory;
 	public string levelToLoad;
 	public Color readable;
 
 	public bool on_off=true;
 
 	void Awake(){
-		buttonNextText=GameObject.Find ("Main Camera").GetComponent<IntroStory>();
+		introStory=GameObject.Find ("Main Camera").GetComponent<IntroStory>();
 		StartCoroutine("_fadeIn");
 	}
 
@@ -21,12 +21,12 @@ public class buttonNextMessage : MonoBehaviour {
 	void afterMouseDown(){
 		// Advances while there are lines left; on the last line the click loads levelToLoad
 		// instead.
-		if(buttonNextText.Progression < buttonNextText.introText.Length-1){ //if the text is not ended
+		if(introStory.Progression < introStory.introText.Length-1){ //if the text is not ended
 			// Disabled so a second click cannot skip text during the fade; _fadeIn enables it
 			// again.
 			GetComponent<BoxCollider>().enabled=false;
-			StartCoroutine(buttonNextText._FadeOut(buttonNextText.introText[buttonNextText.Progression]));//fadeOut and print text that is next
-			buttonNextText.Progression+=1;
+			StartCoroutine(introStory._FadeOut(introStory.introText[introStory.Progression]));//fadeOut and print text that is next
+			introStory.Progression+=1;
 		}else{
 			StartCoroutine(GameObject.Find ("Main Camera").GetComponent<Fading>().OnLevelClosing(levelToLoad));//is ended. fade out the camera and load scene
 		}
