@@ -7,14 +7,14 @@ public class FinalText : MonoBehaviour {
 	
 	
 	Transform myTransform;
-	private AudioSource Camera;
+	private AudioSource cameraAudio;
 	TextMesh Messages;
 	SpriteRenderer Dot;
 	Board B;
 	
 	// Use this for initialization
 	void Awake () {
-		Camera = GameObject.Find ("Main Camera").GetComponent<AudioSource>();
+		cameraAudio = GameObject.Find ("Main Camera").GetComponent<AudioSource>();
 		Messages = gameObject.GetComponent<TextMesh>();
 		B = GameObject.Find ("Board").GetComponent<Board>();
 		myTransform = gameObject.transform;
@@ -28,7 +28,7 @@ public class FinalText : MonoBehaviour {
 		// "THINK\nAGAIN" is shown only in scenes without a FinalQuote object. The assignment
 		// inside the argument sets the text and passes it in.
 		if(GameObject.Find("FinalQuote") == null){StartCoroutine(_FadeInSomeThing(Messages.text ="THINK\nAGAIN"));};
-		Camera.Stop();
+		cameraAudio.Stop();
 	}
 	
 	

@@ -7,13 +7,13 @@ public class MessagesBox : MonoBehaviour { //help for the game
 	//permanente box that show win AND lose conditions and other statistics
 	private Transform myTransform;
 	private Board B;
-	AudioSource Camera;
+	AudioSource cameraAudio;
 	TextMesh Messages;
 
 	
 	// Use this for initialization
 	void Start () {
-		Camera = GameObject.Find ("Main Camera").GetComponent<AudioSource>();
+		cameraAudio = GameObject.Find ("Main Camera").GetComponent<AudioSource>();
 		B = GameObject.Find ("Board").GetComponent<Board>();
 		Messages = GameObject.Find ("Messages").GetComponent<TextMesh>();
 		myTransform = gameObject.transform;
@@ -63,7 +63,7 @@ public class MessagesBox : MonoBehaviour { //help for the game
 	StartCoroutine(_FadeInSomeThing(Msg));
 	yield return new WaitForSeconds(1f);
 	myTransform.position = new Vector3(0.0f, 0.0f, 0.0f);	
-	Camera.Stop();
+	cameraAudio.Stop();
 	}
 	IEnumerator _FadeInSomeThing(string textToFadeIn){
 		// Eleven steps, 0.2 s apart, take about 2.2 s regardless of frame rate.
