@@ -29,12 +29,11 @@ public class IntroStory : MonoBehaviour {
 	
 	//coroutine with increasing timings to fade in the next text
 	IEnumerator _FadeIn(TextMesh textToFadeIn){
-		Color thiscolour = introTextColours;
 		yield return new WaitForSeconds(1f);//delay for button
 		// The fade takes about 100 frames after a 1 s delay. The wait at the end delays nothing,
 		// since no caller awaits it.
 		for(float t = 0; t < 1; t += .01f){
-			textToFadeIn.color = Color.Lerp(Color.clear, thiscolour, t);
+			textToFadeIn.color = Color.Lerp(Color.clear, introTextColours, t);
 		yield return null;
 		}
 		yield return new WaitForSeconds(1f);//delay before fading out

@@ -58,9 +58,7 @@ public class MessagesBox : MonoBehaviour { //help for the game
 	
 	public IEnumerator _EndMessage(){ //OLD MESSAGEBOX FOR END game
 	Messages.text = string.Empty;
-	string Msg = string.Empty;
-	Messages.text = Msg;
-	StartCoroutine(_FadeInSomeThing(Msg));
+	StartCoroutine(_FadeInSomeThing(Messages.text));
 	yield return new WaitForSeconds(1f);
 	myTransform.position = new Vector3(0.0f, 0.0f, 0.0f);	
 	cameraAudio.Stop();
@@ -68,7 +66,7 @@ public class MessagesBox : MonoBehaviour { //help for the game
 	IEnumerator _FadeInSomeThing(string textToFadeIn){
 		// Eleven steps, 0.2 s apart, take about 2.2 s regardless of frame rate.
 		for (float t = 0; t <= 1; t += .1f){
-			Messages.GetComponent<TextMesh>().color = Color.Lerp(Color.clear, MenuManager.scoreColor, t);	
+			Messages.color = Color.Lerp(Color.clear, MenuManager.scoreColor, t);	
 			yield return new WaitForSeconds(0.2f);
 		}
 	}	

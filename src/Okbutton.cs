@@ -20,7 +20,7 @@ public class Okbutton : MonoBehaviour {
 			messagesBox=GameObject.Find("messageBox").GetComponent<MessagesBox>();
 		}
 		// The x position from the editor is kept so both the park and show positions reuse it.
-		positionX=transform.gameObject.GetComponent<Transform>().position.x;
+		positionX=transform.position.x;
 		
 		// Parks the button far above the view at y 30 until _fadeIn moves it down.
 		transform.position=new Vector3(positionX,30,0);
