@@ -66,7 +66,7 @@ public class swipe : MonoBehaviour
 				}
 				if (t.phase == TouchPhase.Ended) {
 					secondPressPos = new Vector2 (t.position.x, t.position.y);
-					currentSwipe = new Vector3 (secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+					currentSwipe = new Vector2 (secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 
 					// Normalizing turns the 0.5 bounds into angles: staying under 0.5 means within
 					// 30 degrees of that axis. So (30,100) becomes (0.29,0.96) and counts as up,

@@ -59,7 +59,7 @@ public class swipeDialogues: MonoBehaviour {
 			if(t.phase==TouchPhase.Ended){
 				secondPressPos=new Vector2(t.position.x,t.position.y);
 				// Normalized, so x within ±0.5 means the swipe is mostly vertical.
-				currentSwipe=new Vector3(secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
+				currentSwipe=new Vector2(secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
 				currentSwipe.Normalize();
 				//swipe upwards
 				if(positionYWhereToHeadTo<positionsArrayY.Length-1 &&positionYWhereToHeadTo <maxDialogueToShow-1 && firstPressPos.y>300 && currentSwipe.y>0 && currentSwipe.x>-0.5f &&currentSwipe.x<0.5f ){

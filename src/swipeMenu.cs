@@ -148,7 +148,7 @@ public class swipeMenu: MonoBehaviour {
 			
 			if(t.phase==TouchPhase.Ended){
 				secondPressPos=new Vector2(t.position.x,t.position.y);
-				currentSwipe=new Vector3(secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
+				currentSwipe=new Vector2(secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
 				currentSwipe.Normalize();
 
 				// Mostly horizontal swipe: normalized y within ±0.5; negative x means swiping

@@ -46,7 +46,7 @@ public class swipeOpening: MonoBehaviour {
 			
 			if(t.phase==TouchPhase.Ended){
 				secondPressPos=new Vector2(t.position.x,t.position.y);
-				currentSwipe=new Vector3(secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
+				currentSwipe=new Vector2(secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
 				currentSwipe.Normalize();
 			
 				// Swiping left goes to the next screen, the same direction as the right arrow key.

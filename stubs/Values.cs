@@ -8,7 +8,6 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 	}
@@ -20,7 +19,6 @@ namespace UnityEngine {
 			float m = (float)Math.Sqrt(x * x + y * y);
 			if (m > 1e-5f) { x /= m; y /= m; } else { x = 0; y = 0; }
 		}
-		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 	}
 
 	public struct Quaternion {
