@@ -75,13 +75,13 @@ public class EndConditions : MonoBehaviour {
 	void _saveDatas(){
 		// The beaten count rises only the first time a level is won, because the level key is set
 		// to 2 below. A missing key reads as 0.
-		if(PlayerPrefs.GetInt(("Level_" + Board.currentLevelPositionInArray.ToString() + "_wasBeated")) == 0){ //if never beaten the level
+		if(PlayerPrefs.GetInt("Level_" + Board.currentLevelPositionInArray.ToString() + "_wasBeated") == 0){ //if never beaten the level
 			// The key deleted here differs in case from the "allLevelsBeaten" key that is written.
 			PlayerPrefs.DeleteKey("AllLevelsBeaten");
 			MenuManager.allLevelsBeaten ++;
 			PlayerPrefs.SetInt("allLevelsBeaten", MenuManager.allLevelsBeaten);
-			PlayerPrefs.DeleteKey(("Level_" + Board.currentLevelPositionInArray.ToString() + "_wasBeated"));
-			PlayerPrefs.SetInt(("Level_" + Board.currentLevelPositionInArray.ToString() + "_wasBeated"), 2);
+			PlayerPrefs.DeleteKey("Level_" + Board.currentLevelPositionInArray.ToString() + "_wasBeated");
+			PlayerPrefs.SetInt("Level_" + Board.currentLevelPositionInArray.ToString() + "_wasBeated", 2);
 			PlayerPrefs.Save();
 		}
 	}

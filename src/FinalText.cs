@@ -40,7 +40,7 @@ public class FinalText : MonoBehaviour {
 			Messages.text = string.Empty;
 			// The poem comes from Resources/Poems/<levelPoem>. A missing file makes PoemTXT null,
 			// and the Split call then throws.
-			TextAsset PoemTXT = Resources.Load(("Poems/" + B.levelPoem)) as TextAsset;
+			TextAsset PoemTXT = Resources.Load("Poems/" + B.levelPoem) as TextAsset;
 			// Splitting on '\n' keeps any '\r', and each line is rebuilt with a trailing newline.
 			string[] linesPoemFromfile = PoemTXT.text.Split ("\n"[0]);
 			foreach(string line in linesPoemFromfile)	{
