@@ -1,4 +1,5 @@
-// J1 and J2, and the rules of Board and EndConditions that a level rests on.
+// Playing, winning and losing a level, the best score, and the rules of Board and EndConditions
+// that a level rests on.
 using UnityEngine;
 using Xunit;
 
@@ -124,5 +125,30 @@ public class LevelTests {
 		Assert.Equal(1, b.numberOfJelly);
 		Assert.Equal(0, Play.Background(1, 0).EnvironmentState);
 		Assert.Equal(1, Play.Background(0, 3).EnvironmentState);
+	}
+
+	[Fact]
+	public void TheRecordIsRaisedWhilePlayingAndShownOnTheNextPlay() {
+		Board b = Play.Level("Endless");
+		Assert.Equal("RECORD 0", Play.Text("BestScore"));
+		Play.Set(b, "..../...1/..../000.");
+		Play.Move(KeyCode.LeftArrow);
+		Assert.Equal("RECORD 30", Play.Text("BestScore"));
+		Play.Level("Endless", false);
+		Assert.Equal("RECORD 30", Play.Text("BestScore"));
+		Play.Level("Score", false);
+		Assert.Equal("RECORD 0", Play.Text("BestScore"));
+	}
+
+	[Fact]
+	public void WinningAnyMarksItBeaten() {
+		Play.Start();
+		Board.currentLevelPositionInArray = 6;
+		Board b = Play.Level("Any", false);
+		Play.Set(b, "...../...../...../....1/000..");
+		Play.Move(KeyCode.LeftArrow);
+		Assert.Equal(8, Board.gameState);
+		Assert.Equal(2, PlayerPrefs.GetInt("Level_6_wasBeated"));
+		Assert.Equal(1, PlayerPrefs.GetInt("allLevelsBeaten"));
 	}
 }

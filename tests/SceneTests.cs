@@ -1,4 +1,4 @@
-// J3 to J12: the menu, dialogues, intro story, opening, tutorial, design menu, editor, back and the
+// The menu, dialogues, intro story, opening, tutorial, design menu, editor, back and the
 // chapter's end, each through its scene as the player builds it, and the rules they rest on.
 using UnityEngine;
 using Xunit;
@@ -50,6 +50,38 @@ public class SceneTests {
 		Menu();
 		for (int i = 0; i < 8; i++) Engine.Key(KeyCode.LeftArrow);
 		Assert.Equal(lastGroup, swipeMenu.positionXWhereToHeadTo);
+	}
+
+	static MenuManager MenuWithTwoGroups() {
+		Play.Start();
+		PlayerPrefs.SetInt("allLevelsBeaten", 5);
+		Engine.Load("1stChapter");
+		Engine.Key(KeyCode.RightArrow);
+		Engine.Wait(1.5f);
+		return GameObject.Find("Main Camera").GetComponent<MenuManager>();
+	}
+
+	[Fact]
+	public void TheMenuSwipesAgainAfterASelectOnlyButton() {
+		MenuWithTwoGroups();
+		Assert.True(Engine.Click("Select1"));
+		Engine.Wait(1);
+		Engine.Key(KeyCode.LeftArrow);
+		Assert.Equal(4, swipeMenu.positionXWhereToHeadTo);
+	}
+
+	[Fact]
+	public void SelectingAButtonUnselectsTheLastOne() {
+		MenuManager mm = MenuWithTwoGroups();
+		Engine.Key(KeyCode.LeftArrow);
+		Engine.Wait(1.5f);
+		Assert.True(Engine.Click("Select2"));
+		Engine.Wait(1);
+		Engine.Key(KeyCode.RightArrow);
+		Engine.Wait(1.5f);
+		Assert.True(Engine.Click("Select1"));
+		Assert.True(mm.LevelButtons[4].selected);
+		Assert.False(mm.LevelButtons[mm.LevelButtons.Length - 1].selected);
 	}
 
 	[Fact]
