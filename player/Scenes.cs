@@ -68,8 +68,8 @@ public static class Scenes {
 		GameObject cam = Camera();
 		swipeOpening so = cam.AddComponent<swipeOpening>();
 		string[] says = { "COLOURS FALL\nWHERE YOU LEAN", "SWIPE TO LEAN", "THREE IN A LINE\nARE CUT" };
-		so.positionsArray = new GameObject[3];
-		for (int i = 0; i < 3; i++) {
+		so.positionsArray = new GameObject[says.Length];
+		for (int i = 0; i < says.Length; i++) {
 			so.positionsArray[i] = Make("Screen" + i, (i - 1) * 6, 0);
 			Text("Say" + i, says[i], (i - 1) * 6, 1, Clear).gameObject.AddComponent<fadein>().readable = White;
 		}
@@ -135,7 +135,7 @@ public static class Scenes {
 		swipeMenu sm = manager.AddComponent<swipeMenu>();
 		sm.positionsArrayX = new GameObject[10];
 		mm.groupsButtons = new GameObject[7];
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < sm.positionsArrayX.Length; i++) {
 			sm.positionsArrayX[i] = Make("Group" + i, (i - 3) * 6, 0, manager.transform);
 			if (i < 3) continue;
 			Text("GroupTitle" + i, "GROUP " + (i - 2), 0, 3.5f, White, sm.positionsArrayX[i].transform);
