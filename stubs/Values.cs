@@ -59,7 +59,6 @@ namespace UnityEngine {
 	public static class Time {
 		internal static double now;
 		public static float deltaTime => 1f / 60f;
-		public static float time => (float)now;
 	}
 
 	public static class Screen {
